@@ -56,8 +56,14 @@ namespace YiDesktop.Entity
                 {
                     sw = file.AppendText();
                 }
-                sw.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + msg);
-                sw.Close();
+                try
+                {
+                    sw.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + msg);
+                }
+                finally
+                {
+                    sw.Close();
+                }
             }
             catch (Exception e)
             {
@@ -93,8 +99,14 @@ namespace YiDesktop.Entity
                     sw = file.AppendText();
                 }
 
-                sw.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + msg);
-                sw.Close();
+                try
+                {
+                    sw.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + msg);
+                }
+                finally
+                {
+                    sw.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -119,18 +131,24 @@ namespace YiDesktop.Entity
             {
                 sw = file.AppendText();
             }
-            sw.WriteLine("***** Begin *****");
-            sw.WriteLine("Happen Time:[" + DateTime.Now.ToString("yyyyMMdd-HH:mm:ss") + "]");
-            // Strips these markers from the content before it is written.
-            sw.WriteLine("Content:" + content.Replace("@@result=", "").Replace("@@lastInsertId=", ""));
-            sw.WriteLine("Method Name:" + methodName);
-            sw.WriteLine("Exception:" + ex.Message);
-            sw.WriteLine("StackTrace:" + ex.StackTrace);
-            sw.WriteLine("***** End *****");
-            sw.WriteLine("");
-            // Entries are delimited by the Begin and End lines plus a blank line, so the file can
-            // be split by entry.
-            sw.Close();
+            try
+            {
+                sw.WriteLine("***** Begin *****");
+                sw.WriteLine("Happen Time:[" + DateTime.Now.ToString("yyyyMMdd-HH:mm:ss") + "]");
+                // Strips these markers from the content before it is written.
+                sw.WriteLine("Content:" + content.Replace("@@result=", "").Replace("@@lastInsertId=", ""));
+                sw.WriteLine("Method Name:" + methodName);
+                sw.WriteLine("Exception:" + ex.Message);
+                sw.WriteLine("StackTrace:" + ex.StackTrace);
+                sw.WriteLine("***** End *****");
+                sw.WriteLine("");
+                // Entries are delimited by the Begin and End lines plus a blank line, so the file can
+                // be split by entry.
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
         /// <summary>
         /// Writes the same daily file and block layout as the exception log, without the exception
@@ -150,13 +168,19 @@ namespace YiDesktop.Entity
                 sw = file.AppendText();
             }
 
-            sw.WriteLine("***** Begin *****");
-            sw.WriteLine("Happen Time:[" + DateTime.Now.ToString("yyyyMMdd-HH:mm:ss") + "]");
-            sw.WriteLine("Content:" + content);
-            sw.WriteLine("Method Name:" + methodName);
-            sw.WriteLine("***** End *****");
-            sw.WriteLine("");
-            sw.Close();
+            try
+            {
+                sw.WriteLine("***** Begin *****");
+                sw.WriteLine("Happen Time:[" + DateTime.Now.ToString("yyyyMMdd-HH:mm:ss") + "]");
+                sw.WriteLine("Content:" + content);
+                sw.WriteLine("Method Name:" + methodName);
+                sw.WriteLine("***** End *****");
+                sw.WriteLine("");
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
 
         private static LogManager instance = null;

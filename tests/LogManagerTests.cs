@@ -83,6 +83,10 @@ namespace YiDesktop.Entity.Tests
             Assert.StartsWith("StackTrace:", lines[11]);
             Assert.Contains("WriteMethodExceptionLogStripsMarkersAndAddsTheException", lines[11]);
             Assert.Equal("***** End *****", lines[12]);
+
+            Assert.Throws<NullReferenceException>(() => LogManager.WriteMethodExceptionLog(null, "Save", caught));
+            LogManager.WriteMethodLog("after", "Load");
+            Assert.Contains("Content:after", File.ReadAllLines(DailyFile()));
         }
 
         [Fact]
