@@ -65,7 +65,7 @@ namespace YiDesktop.Entity
                     sw.Close();
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -108,7 +108,7 @@ namespace YiDesktop.Entity
                     sw.Close();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
